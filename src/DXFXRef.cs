@@ -46,7 +46,7 @@ namespace DXFImport
 		/// Returns false when the file is missing both at the path and by bare name in the current
 		/// folder, is not .DXF, or fails to load.
 		/// </summary>
-		bool AddCADImage(string AFilePath)
+		public bool AddCADImage(string AFilePath)
 		{
 			System.IO.FileInfo AFileInfo;
 			string ADirectoryName;
@@ -89,7 +89,7 @@ namespace DXFImport
 			// Load:
 			try
 			{
-				((DXFImage) this.cADImage).Load(ADirectoryName);
+				((DXFImage) this.cADImage).Load(this.path);
 				((DXFImage) this.cADImage).CurrentLayout = ((DXFImage) this.cADImage).GetLayout(0);
 			}
 			catch
