@@ -50,12 +50,11 @@ namespace DXFImport
 		// Widens a box by thickness along the extrusion direction.
 		protected void AddThick(ref FRect ARect)
 		{
-			SFPoint ATopLeft = ARect.topLeft;
-			SFPoint ABottomRight = ARect.bottomRight;
-			DXFConst.ExpandFRect(ref ARect, new SFPoint(ATopLeft.X + this.thickness * this.extrusion.X,
-				ATopLeft.Y + this.thickness * this.extrusion.Y, ATopLeft.Z + this.thickness * this.extrusion.Z));
-			DXFConst.ExpandFRect(ref ARect, new SFPoint(ABottomRight.X + this.thickness * this.extrusion.X,
-				ABottomRight.Y + this.thickness * this.extrusion.Y, ABottomRight.Z + this.thickness * this.extrusion.Z));
+			foreach (SFPoint ACorner in new SFPoint[] { ARect.topLeft, ARect.bottomRight })
+			{
+				DXFConst.ExpandFRect(ref ARect, new SFPoint(ACorner.X + this.thickness * this.extrusion.X,
+					ACorner.Y + this.thickness * this.extrusion.Y, ACorner.Z + this.thickness * this.extrusion.Z));
+			}
 		}
 		public override bool GetBoxPoints(FPointProc Proc, bool Full)
 		{
