@@ -6,7 +6,7 @@ namespace DXFImport
 		#region Fields
 		public DXFInsert insert;
 		public int color = DXFConst.clByLayer;
-		public SFPoint scale;
+		public SFPoint scale = new SFPoint(1, 1, 1);
 		public DXFMatrix matrix = new DXFMatrix();
 		#endregion
 		#region Methods

@@ -77,8 +77,8 @@ namespace DXFImport
 			AConverter.fParams.insert = null;
 			AConverter.fParams.color = DXFConst.clByLayer;
 			// Fix scale for layout box.
-			AConverter.fParams.scale.X = 0;
-			AConverter.fParams.scale.Y = 0;
+			AConverter.fParams.scale.X = 1;
+			AConverter.fParams.scale.Y = 1;
 			if (this.cADImage == null)
 			{// iterate block entities:
 				if (this.paperSpaceBlock == null)

@@ -10,8 +10,11 @@ namespace DXFImport
 		public override void Loaded(DXFConverter AConverter)
 		{
 			base.Loaded(AConverter);
-			// After the first VPORT loads, later ones no longer overwrite converter view settings.
-			AConverter.isHaveActiveVPort = true;
+			// After the active VPORT loads, later ones no longer overwrite converter view settings.
+			if (this.name == DXFConst.sActiveVPort)
+			{
+				AConverter.isHaveActiveVPort = true;
+			}
 		}
 		public override void ReadProperty(DXFConverter AConverter)
 		{
@@ -29,7 +32,7 @@ namespace DXFImport
 					}
 			}
 
-			// Only the active viewport, and only before any VPORT has loaded, sets the converter's
+			// Only the active viewport, and only before an active one has loaded, sets the converter's
 			// view direction, angle and circle zoom.
 			if (this.name == DXFConst.sActiveVPort && !AConverter.isHaveActiveVPort)
 			{

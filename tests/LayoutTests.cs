@@ -18,7 +18,9 @@ namespace DXFImport.Tests
 			Assert.Equal(new[] { "Model", "Sheet A", "Sheet B" }, Enumerable.Range(0, 3).Select(I => AImage.GetLayout(I).name));
 			Assert.True(AImage.GetLayout(0).IsModel);
 			Assert.Null(AImage.GetLayout(3));
-			Dxf.Line(Assert.Single(Dxf.Draw(AImage, 0)), 0, 0, 1, 1);
+			var AModel = Assert.Single(Dxf.Draw(AImage, 0));
+			Dxf.Line(AModel, 0, 0, 1, 1);
+			Assert.Equal((1f, 1f), (AModel.Params.scale.X, AModel.Params.scale.Y));
 			Dxf.Line(Assert.Single(Dxf.Draw(AImage, 1)), 0, 0, 2, 2);
 			Dxf.Line(Assert.Single(Dxf.Draw(AImage, 2)), 0, 0, 3, 3);
 			Dxf.Point(3, 0, 0, AImage.GetLayout(2).Box.bottomRight);
