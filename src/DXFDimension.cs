@@ -43,13 +43,13 @@ namespace DXFImport
 					break;
 				case 31: this.middlePoint.Z = AConverter.FloatValue;
 					break;
-				// Codes 12/22/32 set the inherited point, cast to float, which makes it the
-				// insertion point of the dimension block.
-				case 12: this.point.X = (float) AConverter.FloatValue;
+				// Codes 12/22/32 set the inherited point, which makes it the insertion point of the
+				// dimension block.
+				case 12: this.point.X = AConverter.FloatValue;
 					break;
-				case 22: this.point.Y = (float) AConverter.FloatValue;
+				case 22: this.point.Y = AConverter.FloatValue;
 					break;
-				case 32: this.point.Z = (float) AConverter.FloatValue;
+				case 32: this.point.Z = AConverter.FloatValue;
 					break;
 				case 13: this.linDefPoint1.X = AConverter.FloatValue;
 					break;

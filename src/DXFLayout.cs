@@ -179,7 +179,7 @@ namespace DXFImport
 			}
 			else
 			{
-				AConverter.layouts.Add((DXFLayout) this);
+				AConverter.layouts.Add(this);
 
 			}
 			base.Loaded(AConverter);

@@ -48,7 +48,7 @@ namespace DXFImport
 						AConverter.vPort.Z = AConverter.FloatValue;
 						break;
 					case 51:
-						AConverter.angle = (float) AConverter.FloatValue;
+						AConverter.angle = AConverter.FloatValue;
 						break;
 					case 72:
 						AConverter.circleZoomPercent = AConverter.IntValue;
