@@ -131,7 +131,7 @@ namespace DXFImport
 		DXFBlock FindPaperSpaceBlock(string AName, DXFConverter AConverter)
 		{
 			int I;
-			DXFBlock ADXFBlock = new DXFBlock();
+			DXFBlock ADXFBlock;
 			for (I = 0; I < AConverter.blocks.entities.Count; I++)
 			{
 				ADXFBlock = (DXFBlock) AConverter.blocks.entities[I];
@@ -140,8 +140,7 @@ namespace DXFImport
 					return ADXFBlock;
 				}
 			}
-			ADXFBlock = null;
-			return ADXFBlock;
+			return null;
 		}
 		public override void Loaded(DXFConverter AConverter)
 		{

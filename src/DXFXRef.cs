@@ -51,10 +51,7 @@ namespace DXFImport
 			System.IO.FileInfo AFileInfo;
 			string ADirectoryName;
 			this.path = AFilePath;
-			if (this.cADImage != null)
-			{
-				this.cADImage = null;
-			}
+			this.cADImage = null;
 			AFileInfo = new System.IO.FileInfo(this.path);
 			// try to path.
 			if (!System.IO.File.Exists(this.path))
