@@ -68,23 +68,14 @@ namespace DXFImport
 				// Codes 15 to 29 not listed above are read and dropped, so they never reach the
 				// base reader.
 				case 15:
-					break;
 				case 16:
-					break;
 				case 17:
-					break;
 				case 18:
-					break;
 				case 19:
-					break;
 				case 25:
-					break;
 				case 26:
-					break;
 				case 27:
-					break;
 				case 28:
-					break;
 				case 29:
 					break;
 			}
