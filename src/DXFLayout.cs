@@ -98,12 +98,12 @@ namespace DXFImport
 				// converters as they were.
 				CADIterate Save = (CADIterate) AConverter.fParams.Clone();
 				bool SavePaperSpace = ((DXFImage) this.cADImage).converter.isPaperSpace;
-				FRect SaveviewPortRect;
-				bool SaveviewPortCut, SaveautoInsert;
+				FRect SaveViewPortRect;
+				bool SaveViewPortCut, SaveAutoInsert;
 				//save state of '...converter'
-				SaveviewPortRect = ((DXFImage) this.cADImage).converter.viewPortRect;
-				SaveviewPortCut = ((DXFImage) this.cADImage).converter.viewPortCut;
-				SaveautoInsert = ((DXFImage) this.cADImage).converter.autoInsert;
+				SaveViewPortRect = ((DXFImage) this.cADImage).converter.viewPortRect;
+				SaveViewPortCut = ((DXFImage) this.cADImage).converter.viewPortCut;
+				SaveAutoInsert = ((DXFImage) this.cADImage).converter.autoInsert;
 				((DXFImage) this.cADImage).converter.isPaperSpace = false;
 				((DXFImage) this.cADImage).converter.viewPortRect = AConverter.viewPortRect;
 				((DXFImage) this.cADImage).converter.viewPortCut = AConverter.viewPortCut;
@@ -114,9 +114,9 @@ namespace DXFImport
 				// restore:
 				AConverter.fParams = (CADIterate) Save.Clone();
 				((DXFImage) this.cADImage).converter.isPaperSpace = SavePaperSpace;
-				((DXFImage) this.cADImage).converter.viewPortRect = SaveviewPortRect;
-				((DXFImage) this.cADImage).converter.viewPortCut = SaveviewPortCut;
-				((DXFImage) this.cADImage).converter.autoInsert = SaveautoInsert;
+				((DXFImage) this.cADImage).converter.viewPortRect = SaveViewPortRect;
+				((DXFImage) this.cADImage).converter.viewPortCut = SaveViewPortCut;
+				((DXFImage) this.cADImage).converter.autoInsert = SaveAutoInsert;
 			}
 		}
 		bool GetIsModel()

@@ -103,23 +103,23 @@ namespace DXFImport
 		/// </summary>
 		public override void Invoke(DXFConverter AConverter, CADEntityProc Proc)
 		{
-			CADIterate sfParams;
-			bool viewPortCut, autoInsert;
-			int sfPaperSpace;
+			CADIterate Save;
+			bool SaveViewPortCut, SaveAutoInsert;
+			int SavePaperSpace;
 			if (this.cADImage == null)
 			{
 				return;
 			}
 			// asume insert draw entities.
 			// save state.
-			sfParams = AConverter.fParams;
+			Save = AConverter.fParams;
 
 			//save state of '...converter'
-			sfPaperSpace = ((DXFImage) this.cADImage).converter.paperSpace;
-			FRect viewPortRect;
-			viewPortRect = ((DXFImage) this.cADImage).converter.viewPortRect;
-			viewPortCut = ((DXFImage) this.cADImage).converter.viewPortCut;
-			autoInsert = ((DXFImage) this.cADImage).converter.autoInsert;
+			SavePaperSpace = ((DXFImage) this.cADImage).converter.paperSpace;
+			FRect SaveViewPortRect;
+			SaveViewPortRect = ((DXFImage) this.cADImage).converter.viewPortRect;
+			SaveViewPortCut = ((DXFImage) this.cADImage).converter.viewPortCut;
+			SaveAutoInsert = ((DXFImage) this.cADImage).converter.autoInsert;
 			((DXFImage) this.cADImage).converter.paperSpace = 0;
 			((DXFImage) this.cADImage).converter.viewPortRect = AConverter.viewPortRect;
 			((DXFImage) this.cADImage).converter.viewPortCut = AConverter.viewPortCut;
@@ -128,11 +128,11 @@ namespace DXFImport
 			((DXFImage) this.cADImage).converter.Iterate(Proc, AConverter.fParams);
 
 			// restore:
-			AConverter.fParams = sfParams;
-			((DXFImage) this.cADImage).converter.paperSpace = sfPaperSpace;
-			((DXFImage) this.cADImage).converter.viewPortRect = viewPortRect;
-			((DXFImage) this.cADImage).converter.viewPortCut = viewPortCut;
-			((DXFImage) this.cADImage).converter.autoInsert = autoInsert;
+			AConverter.fParams = Save;
+			((DXFImage) this.cADImage).converter.paperSpace = SavePaperSpace;
+			((DXFImage) this.cADImage).converter.viewPortRect = SaveViewPortRect;
+			((DXFImage) this.cADImage).converter.viewPortCut = SaveViewPortCut;
+			((DXFImage) this.cADImage).converter.autoInsert = SaveAutoInsert;
 		}
 		#endregion
 	}
